@@ -85,10 +85,10 @@ public class ParkingTrigger : MonoBehaviour
 
         PlayerCar.GetComponentInParent<TrainCharactorAnimation>().activeAnimation();
 
-        PlayerCar.transform.parent.GetChild(4).GetComponent<cam>().offTrainCamera();
+        PlayerCar.transform.parent.GetChild(4).GetComponent<CameraSwitcher>().offTrainCamera();
         // Control passes to the platform camera, which is child 1 of this trigger's parent, while
         // the train camera is off.
-        PlayerCar.transform.parent.GetChild(4).GetComponent<cam>().CameraAndAudioListenerState(transform.parent.transform.GetChild(1).GetComponent<Camera>(), true);
+        PlayerCar.transform.parent.GetChild(4).GetComponent<CameraSwitcher>().CameraAndAudioListenerState(transform.parent.transform.GetChild(1).GetComponent<Camera>(), true);
 
         PlayerCar.transform.parent.GetChild(4).GetComponent<CarGameplay>().plateformCamState(1);
 
@@ -111,11 +111,11 @@ public class ParkingTrigger : MonoBehaviour
         if (CarGameplay.GameStart)
         {
 
-            PlayerCar.transform.parent.GetChild(4).GetComponent<cam>().onTrainCamera();
-            PlayerCar.transform.parent.GetChild(4).GetComponent<cam>().CameraAndAudioListenerState(transform.parent.transform.GetChild(1).GetComponent<Camera>(), false);
+            PlayerCar.transform.parent.GetChild(4).GetComponent<CameraSwitcher>().onTrainCamera();
+            PlayerCar.transform.parent.GetChild(4).GetComponent<CameraSwitcher>().CameraAndAudioListenerState(transform.parent.transform.GetChild(1).GetComponent<Camera>(), false);
 
             // The camera restored and the gate handling depend on which train camera was active.
-            if (PlayerCar.transform.parent.GetChild(4).GetComponent<cam>().activeCamera == 1)
+            if (PlayerCar.transform.parent.GetChild(4).GetComponent<CameraSwitcher>().activeCamera == 1)
             {
                 PlayerCar.transform.parent.GetChild(4).GetComponent<CarGameplay>().plateformCamState(2);
 

@@ -23,7 +23,8 @@ public class TrackChanger : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	
+		// Keeps doulTrack on the nearest dual track, so that the left and right buttons reach one.
+		doulTrack = FindClosestRighttrack ();
 	}
 
 	/// <summary>
