@@ -33,7 +33,7 @@ public static class Host
         if (!commands.TryGetValue(w[0], out arity) || !arity.Contains(w.Length)) { Console.WriteLine("Unknown command: " + line.Trim()); return; }
         try { Run(w); }
         catch (TargetInvocationException e) { Console.WriteLine(e.InnerException); }
-        catch (FormatException) { Console.WriteLine("Not a number in: " + line.Trim()); }
+        catch (Exception e) { Console.WriteLine("Can't do " + line.Trim() + ": " + e.Message); }
     }
 
     static void Run(string[] w)
