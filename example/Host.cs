@@ -31,6 +31,8 @@ public static class Host
             { "click", new[] { 3, 4 } }, { "slide", new[] { 3 } }, { "wait", new[] { 2 } }, { "enter", new[] { 3 } }, { "exit", new[] { 3 } },
             { "hit", new[] { 3 } }, { "pref", new[] { 3 } }, { "scene", new[] { 2 } }, { "look", new[] { 1 } } };
         if (!commands.TryGetValue(w[0], out arity) || !arity.Contains(w.Length)) { Console.WriteLine("Unknown command: " + line.Trim()); return; }
+        // The player sees a loaded scene only after its first frame; the phone's storage is there before.
+        if (Scenes.unseen && w[0] != "pref" && w[0] != "scene") { Scenes.unseen = false; Engine.Frame(Frame); }
         try { Run(w); }
         catch (TargetInvocationException e) { Console.WriteLine(e.InnerException); }
         catch (Exception e) { Console.WriteLine("Can't do " + line.Trim() + ": " + e.Message); }

@@ -7,10 +7,13 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
+    /// <summary>A scene is built and has not had its first frame yet.</summary>
+    public static bool unseen;
+
     public static void Register()
     {
-        SceneManager.Register("Menu", Menu);
-        SceneManager.Register("Gameplay", Gameplay);
+        SceneManager.Register("Menu", () => { Menu(); unseen = true; });
+        SceneManager.Register("Gameplay", () => { Gameplay(); unseen = true; });
     }
 
     static GameObject Make(string name, GameObject parent = null, string tag = "Untagged", bool active = true)

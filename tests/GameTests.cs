@@ -19,7 +19,7 @@ public class GameTests
         if (level > 0) PlayerPrefs.SetInt("CurrentLevel", level);
         SceneManager.LoadScene(scene);
         if (beforeFirstFrame != null) beforeFirstFrame();
-        Host.Do("wait 0.04");
+        Host.Do("wait 0.02");
     }
 
     static GameObject Find(string path) { return Host.Find(path); }
