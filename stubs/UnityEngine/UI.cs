@@ -13,7 +13,7 @@ namespace UnityEngine.UI
 
     public class Image : MonoBehaviour
     {
-        public Sprite sprite, overrideSprite;
+        public Sprite overrideSprite;
     }
 
     public class Button : MonoBehaviour
