@@ -14,6 +14,11 @@ public static class Host
 {
     const float Frame = 0.02f;
 
+    // Each command with the word counts it takes.
+    static readonly Dictionary<string, int[]> commands = new Dictionary<string, int[]> {
+        { "click", new[] { 3, 4 } }, { "slide", new[] { 3 } }, { "wait", new[] { 2 } }, { "enter", new[] { 3 } }, { "exit", new[] { 3 } },
+        { "hit", new[] { 3 } }, { "pref", new[] { 3 } }, { "scene", new[] { 2 } }, { "look", new[] { 1 } } };
+
     public static void Main()
     {
         Scenes.Register();
@@ -27,9 +32,6 @@ public static class Host
         string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) return;
         int[] arity;
-        Dictionary<string, int[]> commands = new Dictionary<string, int[]> {
-            { "click", new[] { 3, 4 } }, { "slide", new[] { 3 } }, { "wait", new[] { 2 } }, { "enter", new[] { 3 } }, { "exit", new[] { 3 } },
-            { "hit", new[] { 3 } }, { "pref", new[] { 3 } }, { "scene", new[] { 2 } }, { "look", new[] { 1 } } };
         if (!commands.TryGetValue(w[0], out arity) || !arity.Contains(w.Length)) { Console.WriteLine("Unknown command: " + line.Trim()); return; }
         // The player sees a loaded scene only after its first frame; the phone's storage is there before.
         if (Scenes.unseen && w[0] != "pref" && w[0] != "scene") { Scenes.unseen = false; Engine.Frame(Frame); }
@@ -81,7 +83,8 @@ public static class Host
     {
         GameObject a = Find(first), b = Find(second);
         if (a == null || b == null) return;
-        if (EnabledCollider(a) == null || EnabledCollider(b) == null) { Console.WriteLine("No enabled collider on " + (EnabledCollider(a) == null ? first : second)); return; }
+        Collider ca = EnabledCollider(a), cb = EnabledCollider(b);
+        if (ca == null || cb == null) { Console.WriteLine("No enabled collider on " + (ca == null ? first : second)); return; }
         if (kind == "hit")
         {
             a.SendMessage("OnCollisionEnter", new Collision(b, new[] { new ContactPoint { point = b.transform.position } }));
@@ -89,8 +92,8 @@ public static class Host
             return;
         }
         string message = kind == "enter" ? "OnTriggerEnter" : "OnTriggerExit";
-        a.SendMessage(message, EnabledCollider(b));
-        b.SendMessage(message, EnabledCollider(a));
+        a.SendMessage(message, cb);
+        b.SendMessage(message, ca);
     }
 
     static Collider EnabledCollider(GameObject g)

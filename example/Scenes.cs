@@ -144,7 +144,8 @@ public static class Scenes
             {
                 if (entry == "") continue;
                 string[] field = entry.Split('_');
-                int letter = "abcdefg".IndexOf(field[0]) < 0 ? 7 : "abcdefg".IndexOf(field[0]);
+                int letter = "abcdefg".IndexOf(field[0]);
+                if (letter < 0) letter = 7;
                 prefabs[letter] = Math.Max(prefabs[letter], int.Parse(field[1]) + 1);
                 markers[letter] = Math.Max(markers[letter], int.Parse(field[2]) + 1);
             }
@@ -170,8 +171,9 @@ public static class Scenes
         piece.AddComponent<Stoper>().signMaterials = signs;
         GameObject station = Make("Station", piece);
         Make<ParkingStoper>("Stopper", station);
-        Make<Camera>("PlatformCam", station).gameObject.AddComponent<AudioListener>().enabled = false;
-        station.transform.GetChild(1).GetComponent<Camera>().enabled = false;
+        Camera platformCamera = Make<Camera>("PlatformCam", station);
+        platformCamera.enabled = false;
+        platformCamera.gameObject.AddComponent<AudioListener>().enabled = false;
         GameObject trigger = Make("ParkingTrigger", station);
         trigger.AddComponent<ParkingTrigger>();
         trigger.AddComponent<BoxCollider>();
