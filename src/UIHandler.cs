@@ -61,7 +61,9 @@ public class UIHandler : MonoBehaviour {
 
 	public void showMsg(string msg){
 
-		// Sets "hint" to 1 on the next frame, then to 2 after three seconds.
+		// Sets "hint" to 1 on the next frame, then to 2 after three seconds. An earlier message's
+		// pending hide is stopped first, so it can't hide this one early.
+		StopAllCoroutines ();
 		StartCoroutine (hideMsg(1,0));
 		msgPanel.transform.GetChild (0).transform.GetChild (0).GetComponent<Text>().text = msg;
 		StartCoroutine (hideMsg(2,3f));

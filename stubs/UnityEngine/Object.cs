@@ -166,6 +166,8 @@ namespace UnityEngine
             return c;
         }
 
+        public void StopAllCoroutines() { World.coroutines.RemoveAll(c => c.owner == this); }
+
         public static void print(object message) { Debug.Log(message); }
     }
 
