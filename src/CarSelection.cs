@@ -141,12 +141,11 @@ public class CarSelection : MonoBehaviour {
 		// before the icons refresh.
 		if (totalCoins >= price [carNumber]) {
 
-			int a = totalCoins - price [carNumber];
-			totalCoins = a;
-			PlayerPrefs.SetInt ("Coin",a);
+			totalCoins -= price [carNumber];
+			PlayerPrefs.SetInt ("Coin",totalCoins);
 			PlayerPrefs.SetInt ("car"+carNumber,1);
 			checkLockIcon ();
-			TotalCoin.text = a + "";
+			TotalCoin.text = totalCoins + "";
 	
 		} else {
 

@@ -48,8 +48,7 @@ public class HUDFPS : MonoBehaviour
             // display two fractional digits (f2 format)
             float fps = accum / frames;
             // Frames at 0.02 s and 0.04 s accumulate 50 + 25, giving an average of 37.50.
-            string format = String.Format("{0:F2} FPS", fps);
-            fpsText.text = format;
+            fpsText.text = String.Format("{0:F2} FPS", fps);
             // Colour bands are red below 10, yellow from 10 to below 30, and green from 30 up.
             if (fps < 10)
                 fpsText.color = Color.red;

@@ -38,7 +38,7 @@ public class TrackChanger : MonoBehaviour {
 		Vector3 position = (transform.parent.transform.GetChild(0).transform).transform.position ;
 		foreach (GameObject go in cube) 
 		{
-			Vector3 diff =  go.transform.position - (transform.parent.transform.GetChild(0).transform).transform.position;
+			Vector3 diff =  go.transform.position - position;
 			float curdistance = diff.sqrMagnitude;
 			if (curdistance < distance) {
 				closestLefttrack = go;

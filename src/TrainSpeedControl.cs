@@ -8,8 +8,6 @@ public class TrainSpeedControl : MonoBehaviour
 
 	private Slider SpeedSliderval;
 
-	private float Slider;
-
 	[HideInInspector]
 	public float speed;
 
@@ -54,12 +52,11 @@ public class TrainSpeedControl : MonoBehaviour
 	void Update () 
 	{
 		// A slider at 0.5 gives a speed of 2 and places this object at x = 4.
-		Slider = SpeedSliderval.value * 4;
+		speed = SpeedSliderval.value * 4;
 
 		// An engineSpeed of 21 gives pitch 1, the clip's normal pitch.
 		engineSoundSource.pitch = (removeTag.engineSpeed / 21.0f);
 
-		speed = Slider;
 		transform.position = new Vector3 (speed * 2, 0, 0);
 
 		speed_txt.text = " " + (int)_cargameplay.speed;

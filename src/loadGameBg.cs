@@ -75,8 +75,7 @@ public class loadGameBg : MonoBehaviour {
 		int levelNumberAfterSuffle = loadTrain.levelSuffle [carGameplay.currentlevel - 1];
 		for (int i = 0; i < trackT [levelNumberAfterSuffle].Length; i++) {
 			GameObject parient;
-			string s1 = trackT [levelNumberAfterSuffle] [i];
-			string[] split = s1.Split ('_');
+			string[] split = trackT [levelNumberAfterSuffle] [i].Split ('_');
 			// Any letter other than a to g falls through to 7, so it uses the h markers and
 			// PrefabsH.
 			int newsplit = (split [0] == "a") ? 0 : (split [0] == "b") ? 1 : (split[0] == "c") ? 2 : (split[0] == "d") ? 3 : (split[0] == "e") ? 4 : (split[0] == "f") ? 5 : (split[0] == "g") ? 6 : 7 ;
