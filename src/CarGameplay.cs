@@ -76,7 +76,7 @@ public class CarGameplay : MonoBehaviour {
 		brakeLevel = level;
 	}
 
-	public void enemyDown () {
+	public void stopCompleted () {
 
 		stationsDone++;
 		uiHandler.updateStatus (currentlevel, totalStations - stationsDone);

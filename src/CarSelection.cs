@@ -129,8 +129,8 @@ public class CarSelection : MonoBehaviour {
 		if (iconOnOff [carNumber] == 1) {
 			PlayerPrefs.SetInt ("car", carNumber);
 		}
-		LevelSelection LoadScriptValue = (LevelSelection) FindObjectOfType(typeof(LevelSelection));
-		LoadScriptValue.ResetGame();
+		LevelSelection levelSelection = (LevelSelection) FindObjectOfType(typeof(LevelSelection));
+		levelSelection.ResetGame();
 	}
 	/// <summary>
 	/// Buys the button.

@@ -10,7 +10,7 @@ public class ParkingTrigger : MonoBehaviour
 
     public static bool parked;
 
-    CarGameplay parking;
+    CarGameplay carGameplay;
     Quaternion rotation;
 
     // Use this for initialization
@@ -18,7 +18,7 @@ public class ParkingTrigger : MonoBehaviour
     {
         IsinnerCollider = false;
 
-        parking = (CarGameplay)FindObjectOfType(typeof(CarGameplay));
+        carGameplay = (CarGameplay)FindObjectOfType(typeof(CarGameplay));
 
         GetComponent<Renderer>().enabled = false;
 
@@ -42,16 +42,16 @@ public class ParkingTrigger : MonoBehaviour
         }
     }
 
-	public void OnTriggerEnter(Collider ParkingArea)
+	public void OnTriggerEnter(Collider other)
     {
-        if (ParkingArea.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
 		{
             IsinnerCollider = true;
 
             if(PlayerCar == null)
             {
                 // Only the first Player collider is kept, and later entries do not replace it.
-                PlayerCar = ParkingArea.gameObject;  
+                PlayerCar = other.gameObject;  
             }
 
             Debug.Log("Parked In");
@@ -59,9 +59,9 @@ public class ParkingTrigger : MonoBehaviour
 
 	}
 
-    public void OnTriggerExit(Collider ParkingArea)
+    public void OnTriggerExit(Collider other)
     {
-        if (ParkingArea.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
             IsinnerCollider = false;
     }
 
@@ -80,8 +80,8 @@ public class ParkingTrigger : MonoBehaviour
 
 
 
-        parking.MainPlayer.transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(true);
-        parking.MainPlayer.transform.GetChild(0).transform.GetChild(0).gameObject.SetActive(false);
+        carGameplay.MainPlayer.transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(true);
+        carGameplay.MainPlayer.transform.GetChild(0).transform.GetChild(0).gameObject.SetActive(false);
 
         PlayerCar.GetComponentInParent<TrainCharactorAnimation>().activeAnimation();
 
@@ -119,8 +119,8 @@ public class ParkingTrigger : MonoBehaviour
             {
                 PlayerCar.transform.parent.GetChild(4).GetComponent<CarGameplay>().plateformCamState(2);
 
-                parking.MainPlayer.transform.GetChild(0).transform.GetChild(0).gameObject.SetActive(true);
-                parking.MainPlayer.transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
+                carGameplay.MainPlayer.transform.GetChild(0).transform.GetChild(0).gameObject.SetActive(true);
+                carGameplay.MainPlayer.transform.GetChild(0).transform.GetChild(1).gameObject.SetActive(false);
             }
             else
             {
@@ -133,7 +133,7 @@ public class ParkingTrigger : MonoBehaviour
             }
 
             // Parking is reported once per completed stop.
-            parking.enemyDown();
+            carGameplay.stopCompleted();
 
             parked = false;
 

@@ -46,14 +46,14 @@ public class ScoreManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// With p true, sc is added, and with p false it is subtracted. Money is never left below 0.
+    /// With add true, score is added, and with add false it is subtracted. Money is never left below 0.
     /// </summary>
-    public void deductScore(float sc = 0 , bool p = true)
+    public void deductScore(float score = 0 , bool add = true)
     {
-        if(p){
-            money += sc;
+        if(add){
+            money += score;
         }else{
-            money -= sc;
+            money -= score;
         }
         if (money <0)
         {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TrackChanger : MonoBehaviour {
 
-	private GameObject closestLefttrack;
+	private GameObject closestTrack;
 
 	private GameObject closestRighttrack;
 
@@ -24,28 +24,28 @@ public class TrackChanger : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Keeps doulTrack on the nearest dual track, so that the left and right buttons reach one.
-		doulTrack = FindClosestRighttrack ();
+		doulTrack = FindClosestTrack ();
 	}
 
 	/// <summary>
 	/// Compares squared distances, so no square root is taken. The nearest "D"-tagged object is
-	/// stored in closestLefttrack. With no tagged objects, it returns whatever that field held
+	/// stored in closestTrack. With no tagged objects, it returns whatever that field held
 	/// before, which is null at first.
 	/// </summary>
-	public GameObject FindClosestRighttrack (){
-		GameObject[] cube = GameObject.FindGameObjectsWithTag("D");
+	public GameObject FindClosestTrack (){
+		GameObject[] tracks = GameObject.FindGameObjectsWithTag("D");
 		float distance = Mathf.Infinity;
 		Vector3 position = (transform.parent.transform.GetChild(0).transform).transform.position ;
-		foreach (GameObject go in cube) 
+		foreach (GameObject go in tracks) 
 		{
 			Vector3 diff =  go.transform.position - position;
 			float curdistance = diff.sqrMagnitude;
 			if (curdistance < distance) {
-				closestLefttrack = go;
+				closestTrack = go;
 				distance = curdistance;
 			}
 		}
-		return closestLefttrack;
+		return closestTrack;
 	}
 
 	public void left(){

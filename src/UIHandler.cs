@@ -19,10 +19,10 @@ public class UIHandler : MonoBehaviour {
 	private int textMaxSize = 15;
 
 	/// <summary>
-	/// Hides every panel, then shows only those whose indices appear in k. Each index must lie
+	/// Hides every panel, then shows only those whose indices appear in shown. Each index must lie
 	/// within UI, and null entries are skipped.
 	/// </summary>
-	public void panel(int[] k){
+	public void panel(int[] shown){
 	
 		for (int i = 0; i < UI.Length; i++) {
 			if (UI [i] != null) {
@@ -30,19 +30,19 @@ public class UIHandler : MonoBehaviour {
 			}
 		}
 
-		for (int i = 0; i <k.Length; i++) {
-			if (UI [k[i]] != null) {
-				UI [k[i]].SetActive (true);
+		for (int i = 0; i <shown.Length; i++) {
+			if (UI [shown[i]] != null) {
+				UI [shown[i]].SetActive (true);
 			}
 		}
 
 	}
 
-	public void gameControll(int k){ 
+	public void gameControll(int state){ 
 		bool activate;
 		for(int i=0; i < vehicleControll.Length; i++){
-			 // Any nonzero k enables all vehicle controls.
-			 activate = (k == 0) ? false : true;
+			 // Any nonzero state enables all vehicle controls.
+			 activate = (state == 0) ? false : true;
 			vehicleControll [i].SetActive (activate);
 		}
 	}

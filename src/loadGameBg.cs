@@ -30,7 +30,7 @@ public class loadGameBg : MonoBehaviour {
 		/// scale and name from a child here.
 		/// </summary>
 		public GameObject[] trackpathNumber;
-		private GameObject[] tt;
+		private GameObject[] prefabs;
 
 		/// <summary>
 		/// One row per level and one entry per piece, as letter_prefab_marker_stop_crossing_speed
@@ -74,21 +74,21 @@ public class loadGameBg : MonoBehaviour {
 		// levelSuffle[0].
 		int levelNumberAfterSuffle = loadTrain.levelSuffle [carGameplay.currentlevel - 1];
 		for (int i = 0; i < trackT [levelNumberAfterSuffle].Length; i++) {
-			GameObject parient;
+			GameObject piece;
 			string[] split = trackT [levelNumberAfterSuffle] [i].Split ('_');
 			// Any letter other than a to g falls through to 7, so it uses the h markers and
 			// PrefabsH.
-			int newsplit = (split [0] == "a") ? 0 : (split [0] == "b") ? 1 : (split[0] == "c") ? 2 : (split[0] == "d") ? 3 : (split[0] == "e") ? 4 : (split[0] == "f") ? 5 : (split[0] == "g") ? 6 : 7 ;
-			tt = (split [0] == "a") ? PrefabsA : (split [0] == "b") ? PrefabsB : (split[0] == "c") ? PrefabsC : (split[0] == "d") ? PrefabsD : (split[0] == "e") ? PrefabsE : (split[0] == "f") ? PrefabsF : (split[0] == "g") ? PrefabsG : PrefabsH;
-			Debug.Log(split[0] + " "  +newsplit);
+			int letterIndex = (split [0] == "a") ? 0 : (split [0] == "b") ? 1 : (split[0] == "c") ? 2 : (split[0] == "d") ? 3 : (split[0] == "e") ? 4 : (split[0] == "f") ? 5 : (split[0] == "g") ? 6 : 7 ;
+			prefabs = (split [0] == "a") ? PrefabsA : (split [0] == "b") ? PrefabsB : (split[0] == "c") ? PrefabsC : (split[0] == "d") ? PrefabsD : (split[0] == "e") ? PrefabsE : (split[0] == "f") ? PrefabsF : (split[0] == "g") ? PrefabsG : PrefabsH;
+			Debug.Log(split[0] + " "  +letterIndex);
 			// No parent is passed, so the new piece stays in the scene when its marker is
 			// destroyed.
-			parient = Instantiate(tt[int.Parse(split[1])],trackpathNumber[newsplit].transform.GetChild(int.Parse(split[2])).transform.position,trackpathNumber[newsplit].transform.GetChild(int.Parse(split[2])).transform.rotation) as GameObject;
+			piece = Instantiate(prefabs[int.Parse(split[1])],trackpathNumber[letterIndex].transform.GetChild(int.Parse(split[2])).transform.position,trackpathNumber[letterIndex].transform.GetChild(int.Parse(split[2])).transform.rotation) as GameObject;
 			// Only x is made positive. A marker scaled (-1, 1, 2) gives a piece scaled (1, 1, 2).
-			Vector3 newscal = new Vector3(Mathf.Abs(trackpathNumber[newsplit].transform.GetChild(int.Parse(split[2])).transform.localScale.x),trackpathNumber[newsplit].transform.GetChild(int.Parse(split[2])).transform.localScale.y,trackpathNumber[newsplit].transform.GetChild(int.Parse(split[2])).transform.localScale.z);
-			parient.name = trackpathNumber[newsplit].transform.GetChild(int.Parse(split[2])).gameObject.name;
-			parient.transform.localScale = newscal;
-			Stoper stopper1 = parient.GetComponent<Stoper>();
+			Vector3 newscal = new Vector3(Mathf.Abs(trackpathNumber[letterIndex].transform.GetChild(int.Parse(split[2])).transform.localScale.x),trackpathNumber[letterIndex].transform.GetChild(int.Parse(split[2])).transform.localScale.y,trackpathNumber[letterIndex].transform.GetChild(int.Parse(split[2])).transform.localScale.z);
+			piece.name = trackpathNumber[letterIndex].transform.GetChild(int.Parse(split[2])).gameObject.name;
+			piece.transform.localScale = newscal;
+			Stoper stopper1 = piece.GetComponent<Stoper>();
 			// These flags compare case-sensitively. Only upper-case "ST", "RC" and "SP" switch
 			// them on, and "st", "rc" or "sp" leave them off.
 			stopper1.stoper = (split[3]=="ST") ? true : false;
@@ -100,9 +100,9 @@ public class loadGameBg : MonoBehaviour {
 			{
 				// Matching is case-sensitive, so "rr" and "RR" give different drive types. Any
 				// other value gives DriveType.none.
-				parient.GetComponent<Stoper>().trainDrive = (split[6]=="fl") ? DriveType.fl : (split[6]=="fr") ? DriveType.fr : (split[6]=="rl") ? DriveType.rl : (split[6]=="rr") ? DriveType.rr : (split[6]=="RR") ? DriveType.RR : DriveType.none;
+				piece.GetComponent<Stoper>().trainDrive = (split[6]=="fl") ? DriveType.fl : (split[6]=="fr") ? DriveType.fr : (split[6]=="rl") ? DriveType.rl : (split[6]=="rr") ? DriveType.rr : (split[6]=="RR") ? DriveType.RR : DriveType.none;
 				// "e" pieces get false here, and "c" and "h" pieces get true.
-				parient.GetComponent<Stoper>().dualCurve = (split[0]=="c" || split[0]=="h")?true:false;
+				piece.GetComponent<Stoper>().dualCurve = (split[0]=="c" || split[0]=="h")?true:false;
 			}
 			else
 			{
