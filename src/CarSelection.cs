@@ -84,7 +84,7 @@ public class CarSelection : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Lefts the button.
+	/// Shows the previous car.
 	/// </summary>
 	public void left_bttn(){
 		if (carNumber > 1) {
@@ -96,7 +96,7 @@ public class CarSelection : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Rights the button.
+	/// Shows the next car.
 	/// </summary>
 	public void right_bttn(){
 		if (carNumber < totalCars) {
@@ -121,7 +121,7 @@ public class CarSelection : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Drives the button.
+	/// Saves the chosen car if it is unlocked, then starts the game.
 	/// </summary>
 	public void Drive_bttn(){
 
@@ -133,7 +133,7 @@ public class CarSelection : MonoBehaviour {
 		levelSelection.ResetGame();
 	}
 	/// <summary>
-	/// Buys the button.
+	/// Buys the chosen car, or opens the store when coins fall short.
 	/// </summary>
 	public void Buy_bttn(){
 
@@ -155,13 +155,13 @@ public class CarSelection : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Selects the button.
+	/// Not used.
 	/// </summary>
 	public void Select_bttn(){
 	}
 
 	/// <summary>
-	/// Backs the button.
+	/// Not used.
 	/// </summary>
 	public void Back_bttn(){
 	}
@@ -209,7 +209,7 @@ public class CarSelection : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Stores the button.
+	/// Not used.
 	/// </summary>
 	public void storeBttn(){
 	}

@@ -126,9 +126,8 @@ public class TrainCollsion : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Levels the failedpopup.
+	/// Ends the level as failed.
 	/// </summary>
-	/// <returns>The failedpopup.</returns>
 	IEnumerator Levelfailedpopup(){
 		
 		// GateAnimation is optional on the player's parents, but TrainCharactorAnimation must be
@@ -150,9 +149,8 @@ public class TrainCollsion : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// kills the self.
+	/// Destroys the collision's particle effect after timeKill seconds.
 	/// </summary>
-	/// <returns>The self.</returns>
 	public IEnumerator killNow(float timeKill){
 		// particalobject is destroyed only after the delay has passed.
 		yield return new WaitForSeconds (timeKill);
