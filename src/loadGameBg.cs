@@ -100,9 +100,9 @@ public class loadGameBg : MonoBehaviour {
 			{
 				// Matching is case-sensitive, so "rr" and "RR" give different drive types. Any
 				// other value gives DriveType.none.
-				piece.GetComponent<Stoper>().trainDrive = (split[6]=="fl") ? DriveType.fl : (split[6]=="fr") ? DriveType.fr : (split[6]=="rl") ? DriveType.rl : (split[6]=="rr") ? DriveType.rr : (split[6]=="RR") ? DriveType.RR : DriveType.none;
+				stopper1.trainDrive = (split[6]=="fl") ? DriveType.fl : (split[6]=="fr") ? DriveType.fr : (split[6]=="rl") ? DriveType.rl : (split[6]=="rr") ? DriveType.rr : (split[6]=="RR") ? DriveType.RR : DriveType.none;
 				// "e" pieces get false here, and "c" and "h" pieces get true.
-				piece.GetComponent<Stoper>().dualCurve = (split[0]=="c" || split[0]=="h")?true:false;
+				stopper1.dualCurve = (split[0]=="c" || split[0]=="h")?true:false;
 			}
 			else
 			{
